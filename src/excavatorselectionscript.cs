@@ -39,7 +39,7 @@ public class excavatorselectionscript : MonoBehaviour {
 		robot=1;
 		sel=false;
 		exnumber=1;
-		Cash.text=""+PlayerPrefs.GetInt("myCash").ToString()+"";
+		Cash.text=PlayerPrefs.GetInt("myCash").ToString();
 	}
 	
 	// Update is called once per frame
@@ -252,7 +252,7 @@ public class excavatorselectionscript : MonoBehaviour {
 	public void btnLeft()
 	{
 			
-		Debug.Log("left click"+robot+"");
+		Debug.Log("left click"+robot);
 		// Arrows are ignored while the popup is up, and the index stays within 1 to 6.
 		if(!isPopUpAppeard && exnumber>1)
 		{
@@ -262,7 +262,7 @@ public class excavatorselectionscript : MonoBehaviour {
 	public void btnRight()
 	{
 		
-		Debug.Log("rite click"+robot+"");
+		Debug.Log("rite click"+robot);
 		if(!isPopUpAppeard && exnumber<6)
 		{
 	     		exnumber++;
